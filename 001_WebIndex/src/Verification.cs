@@ -54,7 +54,7 @@ namespace WebIndex
         {
             StringBuilder sRet = new StringBuilder();
             for (int i = 0; i < bytes.Length; ++i)
-                sRet.Append(bytes[i].ToString(StringKey.HXFomat));
+                sRet.AppendFormat(StringKey.HXFomat, bytes[i]);
             return sRet.ToString();
         }
 

@@ -66,7 +66,7 @@ namespace WebIndex.Common.WebAnalyzer
                 // than the current one.
                 httpPath = httpPath.Substring(0, httpPath.Length - 1);
                 int position = httpPath.LastIndexOf('/');
-                if (position == -1)
+                if (position <= httpPath.IndexOf("//") + 1)
                 {
                     return null;
                 }

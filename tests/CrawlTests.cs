@@ -19,6 +19,7 @@ namespace WebIndex.Tests
         private readonly HttpListener listener = new HttpListener();
         private readonly ConcurrentDictionary<string, string> pages = new ConcurrentDictionary<string, string>();
         private readonly ConcurrentDictionary<string, int> requests = new ConcurrentDictionary<string, int>();
+        private readonly ManualResetEvent release = new ManualResetEvent(false);
         private readonly string site;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "webindex-" + Guid.NewGuid().ToString("N"));
 
@@ -43,6 +44,8 @@ namespace WebIndex.Tests
                 catch (ObjectDisposedException) { return; }
                 string path = context.Request.Url.AbsolutePath;
                 requests.AddOrUpdate(path, 1, (key, count) => count + 1);
+                if (path == "/slow.html")
+                    release.WaitOne();
                 string page;
                 if (pages.TryGetValue(path, out page))
                 {
@@ -60,6 +63,7 @@ namespace WebIndex.Tests
 
         public void Dispose()
         {
+            release.Set();
             listener.Close();
         }
 
@@ -70,10 +74,16 @@ namespace WebIndex.Tests
             project.Filter.NegativePathFilter = new[] { "http://127.0.0.1:[d]/skip/" };
             CrawlerPool pool = new CrawlerPool(project) { MaxDeepth = 1, MaxThread = 2 };
             pool.Start();
+            WaitForEnd(project, pool);
+            return project;
+        }
+
+        private static void WaitForEnd(Project project, CrawlerPool pool)
+        {
             for (int i = 0; i < 600 && (project.Running || pool.ThreadCount > 0); i++)
                 Thread.Sleep(50);
             Assert.False(project.Running, "the crawl did not end");
-            return project;
+            Assert.Equal(0, pool.ThreadCount);
         }
 
         private string Search(string key)
@@ -122,6 +132,26 @@ namespace WebIndex.Tests
             Crawl();
             Assert.Contains(site + "a.html", Search("durian"));
             Assert.Contains("No result found", Search("banana"));
+        }
+
+        [Fact]
+        public void StopEndsTheCrawlAndPutsTheAddressBeingFetchedBackOnTheQueue()
+        {
+            pages["/"] = "<html><body><a href=\"slow.html\">S</a></body></html>";
+            pages["/slow.html"] = "<html>slow</html>";
+            Project project = new Project(site, folder) { Index = true };
+            CrawlerPool pool = new CrawlerPool(project) { MaxDeepth = 1, MaxThread = 1 };
+            pool.Start();
+            for (int i = 0; i < 600 && !requests.ContainsKey("/slow.html"); i++)
+                Thread.Sleep(50);
+            Thread.Sleep(200);
+
+            pool.Stop();
+
+            WaitForEnd(project, pool);
+            Assert.Equal(new[] { site + "slow.html" }, project.UrlQueue);
+            Assert.Equal(1, project.Crawled);
+            Assert.Contains(site, Search("html"));
         }
     }
 }

@@ -20,6 +20,7 @@ namespace WebIndex.Tests
         private readonly ConcurrentDictionary<string, string> pages = new ConcurrentDictionary<string, string>();
         private readonly ConcurrentDictionary<string, int> requests = new ConcurrentDictionary<string, int>();
         private readonly ManualResetEvent release = new ManualResetEvent(false);
+        private readonly ConcurrentBag<string> cookies = new ConcurrentBag<string>();
         private readonly string site;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "webindex-" + Guid.NewGuid().ToString("N"));
 
@@ -44,6 +45,7 @@ namespace WebIndex.Tests
                 catch (ObjectDisposedException) { return; }
                 string path = context.Request.Url.AbsolutePath;
                 requests.AddOrUpdate(path, 1, (key, count) => count + 1);
+                cookies.Add(context.Request.Headers["Cookie"]);
                 if (path == "/slow.html")
                     release.WaitOne();
                 string page;
@@ -69,7 +71,7 @@ namespace WebIndex.Tests
 
         private Project Crawl()
         {
-            Project project = new Project(site, folder) { SaveHtml = true, Index = true };
+            Project project = new Project(site, folder) { SaveHtml = true, Index = true, Cookie = "session=42" };
             project.Filter.EnablePathFilter = true;
             project.Filter.NegativePathFilter = new[] { "http://127.0.0.1:[d]/skip/" };
             CrawlerPool pool = new CrawlerPool(project) { MaxDeepth = 1, MaxThread = 2 };
@@ -111,6 +113,7 @@ namespace WebIndex.Tests
             Assert.Equal(3, requests["/missing.html"]);
             Assert.Equal(4, requests.Count);
             Assert.Equal(3, project.Crawled);
+            Assert.All(cookies, cookie => Assert.Equal("session=42", cookie));
 
             // The saved copy of b leads to the saved copies of its links.
             string savedB = Localization.GetLocalPath(site + "sub/b.html", folder);

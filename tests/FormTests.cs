@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -59,6 +60,33 @@ namespace WebIndex.Tests
             Verification.SetRegisterKey(new string('A', 512));
             Assert.Equal(new string('A', 512), Verification.GetRegisterKey());
             Assert.False(Verification.Verify());
+        }
+
+        [Fact]
+        public void TrialEndsThirtyDaysAfterTheStoredInstallTime()
+        {
+            BindingFlags hidden = BindingFlags.Static | BindingFlags.NonPublic;
+            Func<string, string> enDes = value => (string)typeof(Verification).GetMethod("EnDes", hidden).Invoke(null, new object[] { value });
+            Action<string> setInstallTime = value => typeof(Verification).GetMethod("SetInstallTime", hidden).Invoke(null, new object[] {
+                enDes((string)typeof(Verification).Assembly.GetType("WebIndex.StringResource.StringKey").GetProperty("InstallTime", hidden).GetValue(null)),
+                enDes(value) });
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                // This date's encrypted bytes are not valid UTF-16 text.
+                DateTime installed = new DateTime(2026, 11, 3, 22, 7, 59);
+                setInstallTime(installed.ToString());
+                Assert.Equal(installed, Verification.GetInstallTime());
+                Assert.True(Verification.IsNeedVerify());
+
+                setInstallTime(DateTime.Now.AddDays(-29).ToString());
+                Assert.False(Verification.IsNeedVerify());
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
     
         [Fact]

@@ -277,7 +277,7 @@ namespace WebIndex
                 CryptoStream encStream = new CryptoStream(mStream, des.CreateEncryptor(), CryptoStreamMode.Write);
                 encStream.Write(encKey, 0, encKey.Length);
                 encStream.FlushFinalBlock();
-                string retValue = Encoding.Unicode.GetString(mStream.ToArray());
+                string retValue = Convert.ToBase64String(mStream.ToArray());
                 mStream.Close();
                 return retValue;
             }
@@ -299,7 +299,7 @@ namespace WebIndex
                 if (string.IsNullOrEmpty(key))
                     return null;
 
-                byte[] decKey = Encoding.Unicode.GetBytes(key);
+                byte[] decKey = Convert.FromBase64String(key);
                 MemoryStream mStream = new MemoryStream();
                 CryptoStream decStream = new CryptoStream(mStream, des.CreateDecryptor(), CryptoStreamMode.Write);
                 decStream.Write(decKey, 0, decKey.Length);

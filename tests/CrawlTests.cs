@@ -100,7 +100,8 @@ namespace WebIndex.Tests
         {
             pages["/"] = "<html><head><title>Home</title></head><body><a href=\"a.html\">A</a> <a href='/sub/b.html'>B</a>"
                 + " <a href=\"missing.html\">M</a> <a href=\"http://other.invalid/x.html\">X</a> <a href=\"/skip/c.html\">C</a>"
-                + " <a href=\"logout.html\">L</a> <a href=\"../../above.html\">U</a></body></html>";
+                + " <a href=\"logout.html\">L</a> <a href=\"../../above.html\">U</a>"
+                + " <a href=\"mailto:me@example.invalid\">Mail</a> <a href=\"javascript:void(0)\">J</a></body></html>";
             pages["/a.html"] = "<html><head><title>Apple</title></head><body> banana bread <a href=\"deep.html\">D</a></body></html>";
             pages["/sub/b.html"] = "<html><body>cherry <a href=\"../a.html\">A</a> <a href=\"/\">Home</a> <iframe src=\"/a.html\"></iframe></body></html>";
             pages["/deep.html"] = pages["/skip/c.html"] = pages["/logout.html"] = "<html>not to be fetched</html>";
@@ -122,6 +123,9 @@ namespace WebIndex.Tests
             Assert.Equal(new[] { "../a.html", "../index.html", "../a.html" }, links.Values);
             foreach (string link in links.Values)
                 Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(savedB), link)), link);
+            // Links of other schemes are neither fetched (above) nor changed in the saved copy.
+            string savedHome = File.ReadAllText(Localization.GetLocalPath(site, folder));
+            Assert.Contains("<a href=\"mailto:me@example.invalid\">Mail</a> <a href=\"javascript:void(0)\">J</a>", savedHome);
 
             string html = Search("banana");
             Assert.Contains("<a href=\"" + site + "a.html\">Apple</a>", html);

@@ -13,6 +13,7 @@ namespace WebIndex.Common.WebAnalyzer
         private static Regex linkRegex = new Regex(
             @"<(?:a\s[^>]*?\bhref|i?frame\s[^>]*?\bsrc)\s*=\s*(?:""\s*(?<url>[^""]*?)\s*""|'\s*(?<url>[^']*?)\s*'|(?<url>[^\s""'>]+))",
             RegexOptions.IgnoreCase);
+        private static Regex schemeRegex = new Regex(@"^[a-z][a-z0-9+.\-]*:", RegexOptions.IgnoreCase);
 
         /// <summary>
         /// The inner text of the first element with this tag, trimmed; null when there is none.
@@ -25,7 +26,8 @@ namespace WebIndex.Common.WebAnalyzer
         }
 
         /// <summary>
-        /// Each link's address, keyed by the position in the text where the address starts.
+        /// Each link's address, keyed by the position in the text where the address starts; links
+        /// with a scheme other than http(s), such as mailto: or javascript:, are left out.
         /// </summary>
         public static Dictionary<int, string> GetLinkProperty(string text)
         {
@@ -33,7 +35,10 @@ namespace WebIndex.Common.WebAnalyzer
             foreach (Match match in linkRegex.Matches(text))
             {
                 Group url = match.Groups["url"];
-                links[url.Index] = url.Value;
+                if (UrlAnalyzer.IsHttpUrl(url.Value) || !schemeRegex.IsMatch(url.Value))
+                {
+                    links[url.Index] = url.Value;
+                }
             }
             return links;
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using System.Text.RegularExpressions;
 using WebIndex.Common.WebAnalyzer;
 
 namespace WebIndex.Common.WebKernel
@@ -16,7 +15,6 @@ namespace WebIndex.Common.WebKernel
         private const string DefaultFileName = "index.html";
         // Characters that no file name may hold on Windows; '/' parts folders and stays.
         private static char[] invalidChars = { '\\', ':', '*', '?', '"', '<', '>', '|' };
-        private static Regex schemeRegex = new Regex(@"^[a-z][a-z0-9+.\-]*:", RegexOptions.IgnoreCase);
         private string path;
 
         public Localization(string path)
@@ -70,13 +68,12 @@ namespace WebIndex.Common.WebKernel
             return Path.Combine(indexPath, ToFileName(local).Replace('/', Path.DirectorySeparatorChar));
         }
 
-        // A relative link named as GetLocalPath names files; another scheme's link, or a bare
-        // fragment, stays as it is.
+        // A relative link named as GetLocalPath names files; a bare fragment stays as it is.
         private static string GetLocalLink(string link)
         {
             int hash = link.IndexOf('#');
             string target = hash == -1 ? link : link.Substring(0, hash);
-            if (target.Length == 0 || schemeRegex.IsMatch(target))
+            if (target.Length == 0)
             {
                 return link;
             }

@@ -102,7 +102,7 @@ namespace WebIndex.Tests
                 + " <a href=\"missing.html\">M</a> <a href=\"http://other.invalid/x.html\">X</a> <a href=\"/skip/c.html\">C</a>"
                 + " <a href=\"logout.html\">L</a> <a href=\"../../above.html\">U</a>"
                 + " <a href=\"mailto:me@example.invalid\">Mail</a> <a href=\"javascript:void(0)\">J</a></body></html>";
-            pages["/a.html"] = "<html><head><title>Apple</title></head><body> banana bread <a href=\"deep.html\">D</a></body></html>";
+            pages["/a.html"] = "<html><head><title>Apple <i>pie</i> &amp; co</title></head><body> banana bread <a href=\"deep.html\">D</a></body></html>";
             pages["/sub/b.html"] = "<html><body>cherry <a href=\"../a.html\">A</a> <a href=\"/\">Home</a> <iframe src=\"/a.html\"></iframe></body></html>";
             pages["/deep.html"] = pages["/skip/c.html"] = pages["/logout.html"] = "<html>not to be fetched</html>";
 
@@ -128,10 +128,12 @@ namespace WebIndex.Tests
             Assert.Contains("<a href=\"mailto:me@example.invalid\">Mail</a> <a href=\"javascript:void(0)\">J</a>", savedHome);
 
             string html = Search("banana");
-            Assert.Contains("<a href=\"" + site + "a.html\">Apple</a>", html);
+            // The title is shown as the page shows it, its markup as text.
+            Assert.Contains("<a href=\"" + site + "a.html\">Apple &lt;i&gt;pie&lt;/i&gt; &amp; co</a>", html);
             Assert.Contains("<font color=\"red\">banana</font> bread", html);
             Assert.Contains(Localization.GetLocalPath(site + "a.html", folder), html);
             Assert.DoesNotContain("sub/b.html", html);
+            Assert.Contains("&lt;i&gt;<font color=\"red\">pie</font>&lt;", Search("pie"));
             Assert.Contains("No result found", Search("durian"));
 
             // A new crawl builds the index again, and the search reads the new one.

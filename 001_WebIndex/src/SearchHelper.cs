@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Lucene.Net.Analysis;
 using Lucene.Net.Analysis.Standard;
 using Lucene.Net.Index;
@@ -50,7 +51,7 @@ namespace WebIndex
             htmlRegex = new Regex[aryReg.Length];
             for (int i = 0; i < aryReg.Length; i++)
             {
-                htmlRegex[i] = new Regex(aryReg[i]);
+                htmlRegex[i] = new Regex(aryReg[i], RegexOptions.Singleline);
             }
         }
 
@@ -63,6 +64,7 @@ namespace WebIndex
         /// <param name="name">昵称</param>
         /// <param name="local">本地缓存</param>
         /// <returns>查找结果</returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static string Search(string indexPath, string key, int page, string name, int local)
         {
             indexPath = HttpUtility.UrlDecode(HttpUtility.UrlDecode(indexPath));
@@ -80,7 +82,7 @@ namespace WebIndex
             string content;
             string url;
             Highlighter titleHighlighter = new Highlighter(new SimpleHTMLFormatter(SearchStyle.PreLightFont,
-                                     SearchStyle.PostLightFont), new QueryScorer(query));
+                                     SearchStyle.PostLightFont), new SimpleHTMLEncoder(), new QueryScorer(query));
             titleHighlighter.SetTextFragmenter(
                                      new SimpleFragmenter(20));
             Highlighter contentHighlighter = new Highlighter(new SimpleHTMLFormatter(SearchStyle.PreLightFont,
@@ -93,7 +95,7 @@ namespace WebIndex
                     break;
 
                 Document doc = hits.Doc(hitCount);
-                title = ((AbstractField)doc.GetField(StringKey.Title)).StringValue();
+                title = HttpUtility.HtmlDecode(((AbstractField)doc.GetField(StringKey.Title)).StringValue());
                 TokenStream tokenStream = analyzer.TokenStream(StringKey.Title, new StringReader(title));
                 title = titleHighlighter.GetBestFragment(tokenStream, title);
 
@@ -110,7 +112,7 @@ namespace WebIndex
                 StringBuilder oneResult = new StringBuilder(SearchStyle.ResultStyle);
                 if (string.IsNullOrEmpty(title))
                 {
-                    title = ((AbstractField)doc.GetField(StringKey.Title)).StringValue();
+                    title = HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(((AbstractField)doc.GetField(StringKey.Title)).StringValue()));
                 }
                 if (string.IsNullOrEmpty(content))
                 {
@@ -128,7 +130,7 @@ namespace WebIndex
                         content = content.Substring(0, 100);
                     }
                 }
-                oneResult.Replace("@url", url);
+                oneResult.Replace("@url", HttpUtility.HtmlEncode(url));
                 oneResult.Replace("@title", title);
                 oneResult.Replace("@content", content);
                 if (local == 1)
@@ -178,6 +180,7 @@ namespace WebIndex
         /// </summary>
         /// <param name="indexPath">索引数据库路径</param>
         /// <returns></returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static IndexSearcher GetSearcher(string indexPath)
         {
             long lastModify = IndexReader.LastModified(new FileInfo(indexPath));

@@ -282,6 +282,11 @@ namespace Lucene.Net.Highlight
         }
     }
 
+    public class SimpleHTMLEncoder
+    {
+        internal readonly L.Search.Highlight.SimpleHTMLEncoder Inner = new L.Search.Highlight.SimpleHTMLEncoder();
+    }
+
     public class QueryScorer
     {
         internal readonly L.Search.Highlight.QueryScorer Inner;
@@ -309,6 +314,11 @@ namespace Lucene.Net.Highlight
         public Highlighter(SimpleHTMLFormatter formatter, QueryScorer scorer)
         {
             inner = new L.Search.Highlight.Highlighter(formatter.Inner, scorer.Inner);
+        }
+
+        public Highlighter(SimpleHTMLFormatter formatter, SimpleHTMLEncoder encoder, QueryScorer scorer)
+        {
+            inner = new L.Search.Highlight.Highlighter(formatter.Inner, encoder.Inner, scorer.Inner);
         }
 
         public void SetTextFragmenter(SimpleFragmenter fragmenter)

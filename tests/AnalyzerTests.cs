@@ -47,10 +47,14 @@ namespace WebIndex.Tests
             Assert.Equal("http://h:8080/x.html", PathAnalyzer.GetAbsolutePath("http://h:8080/d/p.html", "/x.html"));
             Assert.Equal("http://h/x.html", PathAnalyzer.GetAbsolutePath("http://h/d/e/p.html", "../../x.html"));
             Assert.Null(PathAnalyzer.GetAbsolutePath("http://h/d/p.html", "../../x.html"));
+            Assert.Equal("http://h/d/p.html?q=1", PathAnalyzer.GetAbsolutePath("http://h/d/p.html?a=2#f", "?q=1"));
+            Assert.Equal("http://h/d/p.html?a=2#x", PathAnalyzer.GetAbsolutePath("http://h/d/p.html?a=2#f", "#x"));
+            Assert.Equal("https://o.com/x.html", PathAnalyzer.GetAbsolutePath("https://h/d/p.html", "//o.com/x.html"));
 
             Assert.Equal("../c/q.html", PathAnalyzer.GetRelativePath("http://h/a/b/p.html", "http://h/a/c/q.html"));
             Assert.Equal("../ac/q.html", PathAnalyzer.GetRelativePath("http://h/ab/p.html", "/ac/q.html"));
             Assert.Equal("../../o.com/x.html", PathAnalyzer.GetRelativePath("http://h/a/p.html", "http://o.com/x.html"));
+            Assert.Equal("../../o.com/x.html", PathAnalyzer.GetRelativePath("http://h/a/p.html", "//o.com/x.html"));
         }
 
         private static MultiFilter NewFilter()

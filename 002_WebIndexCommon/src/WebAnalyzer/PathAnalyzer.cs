@@ -52,8 +52,17 @@ namespace WebIndex.Common.WebAnalyzer
             {
                 return httpPath;
             }
-            // A root-relative path keeps the scheme ("http:" before the first slash) and host of
-            // the current page.
+            // A link of only a query or a fragment stays on the current page.
+            if (relativePath[0] == '?' || relativePath[0] == '#')
+            {
+                return Regex.Replace(curentUrl, relativePath[0] == '?' ? "[?#].*" : "#.*", string.Empty) + relativePath;
+            }
+            // A protocol-relative path keeps only the scheme ("http:" before the first slash) of the
+            // current page; a root-relative path keeps its scheme and host.
+            if (relativePath.StartsWith(@"//"))
+            {
+                return curentUrl.Substring(0, curentUrl.IndexOf('/')) + relativePath;
+            }
             if (relativePath[0] == '/')
             {
                 return curentUrl.Substring(0, curentUrl.IndexOf('/')) + @"//" + UrlAnalyzer.GetDomain(curentUrl, false) + relativePath;
@@ -83,7 +92,11 @@ namespace WebIndex.Common.WebAnalyzer
             {
                 if (!string.IsNullOrEmpty(absolutePath))
                 {
-                    if (absolutePath[0] == '/')
+                    if (absolutePath.StartsWith(@"//"))
+                    {
+                        absolutePath = curentUrl.Substring(0, curentUrl.IndexOf('/')) + absolutePath;
+                    }
+                    else if (absolutePath[0] == '/')
                     {
                         absolutePath = curentUrl.Substring(0, curentUrl.IndexOf('/')) + @"//" + UrlAnalyzer.GetDomain(curentUrl, false) + absolutePath;
                     }

@@ -52,7 +52,10 @@ namespace WebIndex.Common.WebKernel
                     {
                         this.thread.Abort();
                         // The aborted address goes back on the queue so it is fetched again later.
-                        this.project.UrlQueue.Enqueue(this.url);
+                        lock (this.pool.urlQueueLock)
+                        {
+                            this.project.UrlQueue.Enqueue(this.url);
+                        }
                         this.pool.DestroyCrawler(this);
                     }
                 }
@@ -106,18 +109,20 @@ namespace WebIndex.Common.WebKernel
                     }
                     // Failed fetches use up retries: new links start at 3, so an address is tried
                     // at most three times.
-                    this.project.UrlPriority[this.url]--;
-                    if (this.project.UrlPriority[this.url] > 0)
+                    lock (this.pool.urlPriorityLock)
                     {
-                        this.project.UrlQueue.Enqueue(this.url);
+                        this.project.UrlPriority[this.url]--;
+                        if (this.project.UrlPriority[this.url] > 0)
+                        {
+                            lock (this.pool.urlQueueLock)
+                            {
+                                this.project.UrlQueue.Enqueue(this.url);
+                            }
+                        }
                     }
                 }
                 else
                 {
-                    if (this.project.SaveHtml)
-                    {
-                        this.pool.Localization.SavePage(this.url, text);
-                    }
                     if (this.project.Running)
                     {
                         this.canStop = false;
@@ -128,6 +133,10 @@ namespace WebIndex.Common.WebKernel
                         {
                             this.canStop = false;
                         }
+                    }
+                    if (this.project.SaveHtml)
+                    {
+                        this.pool.Localization.SavePage(this.url, text);
                     }
                     if (this.project.Index)
                     {
@@ -149,7 +158,11 @@ namespace WebIndex.Common.WebKernel
                     }
                     // Depth comes from the page that queued this address; links are queued only
                     // below MaxDeepth, each one level deeper.
-                    int deepth = this.project.UrlDeepth[this.url];
+                    int deepth;
+                    lock (this.pool.urlPriorityLock)
+                    {
+                        deepth = this.project.UrlDeepth[this.url];
+                    }
                     if (deepth < this.pool.MaxDeepth)
                     {
                         deepth++;
@@ -171,7 +184,10 @@ namespace WebIndex.Common.WebKernel
                                     {
                                         this.project.UrlPriority.Add(regularUrl, 3);
                                         this.project.UrlDeepth.Add(regularUrl, deepth);
-                                        this.project.UrlQueue.Enqueue(regularUrl);
+                                        lock (this.pool.urlQueueLock)
+                                        {
+                                            this.project.UrlQueue.Enqueue(regularUrl);
+                                        }
                                     }
                                 }
                             }
@@ -185,7 +201,10 @@ namespace WebIndex.Common.WebKernel
                     {
                         this.pool.CreateCrawler();
                     }
-                    this.project.Crawled++;
+                    lock (this.project)
+                    {
+                        this.project.Crawled++;
+                    }
                 }
             }
             this.pool.DestroyCrawler(this);

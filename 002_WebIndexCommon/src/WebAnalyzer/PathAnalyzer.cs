@@ -112,6 +112,9 @@ namespace WebIndex.Common.WebAnalyzer
             }
             if (UrlAnalyzer.GetDomain(curentUrl, false) == UrlAnalyzer.GetDomain(absolutePath, false))
             {
+                // The saved copies keep no scheme, so an https link to this host is laid out as one
+                // in the current page's scheme.
+                absolutePath = curentUrl.Substring(0, curentUrl.IndexOf('/')) + absolutePath.Substring(absolutePath.IndexOf('/'));
                 string theCurrent = GetHttpDirectory(curentUrl);
                 string theAbsolute = GetHttpDirectory(absolutePath);
                 int position = 0;

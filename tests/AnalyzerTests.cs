@@ -54,6 +54,7 @@ namespace WebIndex.Tests
             Assert.Equal("../c/q.html", PathAnalyzer.GetRelativePath("http://h/a/b/p.html", "http://h/a/c/q.html"));
             Assert.Equal("../ac/q.html", PathAnalyzer.GetRelativePath("http://h/ab/p.html", "/ac/q.html"));
             Assert.Equal("q.html", PathAnalyzer.GetRelativePath("http://h/a/p.html", "https://h/a/q.html"));
+            Assert.Equal("p.html?q=1", PathAnalyzer.GetRelativePath("http://h/a/p.html", "?q=1"));
             Assert.Equal("../../o.com/x.html", PathAnalyzer.GetRelativePath("http://h/a/p.html", "http://o.com/x.html"));
             Assert.Equal("../../o.com/x.html", PathAnalyzer.GetRelativePath("http://h/a/p.html", "//o.com/x.html"));
         }

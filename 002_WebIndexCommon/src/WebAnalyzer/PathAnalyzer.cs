@@ -100,6 +100,10 @@ namespace WebIndex.Common.WebAnalyzer
                     {
                         absolutePath = curentUrl.Substring(0, curentUrl.IndexOf('/')) + @"//" + UrlAnalyzer.GetDomain(curentUrl, false) + absolutePath;
                     }
+                    else if (absolutePath[0] == '?')
+                    {
+                        absolutePath = GetAbsolutePath(curentUrl, absolutePath);
+                    }
                     else
                     {
                         return absolutePath;

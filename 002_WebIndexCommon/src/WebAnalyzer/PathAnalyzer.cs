@@ -92,17 +92,13 @@ namespace WebIndex.Common.WebAnalyzer
             {
                 if (!string.IsNullOrEmpty(absolutePath))
                 {
-                    if (absolutePath.StartsWith(@"//"))
+                    if (absolutePath.StartsWith(@"//") || absolutePath[0] == '?')
                     {
-                        absolutePath = curentUrl.Substring(0, curentUrl.IndexOf('/')) + absolutePath;
+                        absolutePath = GetAbsolutePath(curentUrl, absolutePath);
                     }
                     else if (absolutePath[0] == '/')
                     {
                         absolutePath = curentUrl.Substring(0, curentUrl.IndexOf('/')) + @"//" + UrlAnalyzer.GetDomain(curentUrl, false) + absolutePath;
-                    }
-                    else if (absolutePath[0] == '?')
-                    {
-                        absolutePath = GetAbsolutePath(curentUrl, absolutePath);
                     }
                     else
                     {

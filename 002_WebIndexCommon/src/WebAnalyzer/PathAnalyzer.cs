@@ -6,8 +6,8 @@ namespace WebIndex.Common.WebAnalyzer
 {
     public class PathAnalyzer
     {
-        private static Regex httpDirectoryRegexA = new Regex(@"^https?://([^/]+/)+");
-        private static Regex httpDirectoryRegexB = new Regex(@"^https?://[^/]+");
+        private static Regex httpDirectoryRegex = new Regex(@"^https?://([^/]+/)+");
+        private static Regex httpHostRegex = new Regex(@"^https?://[^/]+");
         /// <summary>
         /// Returns the directory part of an http or https address, always ending in '/', or null
         /// when the input is empty or not http(s).
@@ -18,10 +18,10 @@ namespace WebIndex.Common.WebAnalyzer
             {
                 return null;
             }
-            Match match = httpDirectoryRegexA.Match(url);
+            Match match = httpDirectoryRegex.Match(url);
             if (match == null || match.Length == 0)
             {
-                match = httpDirectoryRegexB.Match(url);
+                match = httpHostRegex.Match(url);
                 if (match == null || match.Length == 0)
                 {
                     return null;

@@ -95,11 +95,11 @@ namespace WebIndex
                     break;
 
                 Document doc = hits.Doc(hitCount);
-                title = HttpUtility.HtmlDecode(((AbstractField)doc.GetField(StringKey.Title)).StringValue());
+                title = HttpUtility.HtmlDecode(doc.GetField(StringKey.Title).StringValue());
                 TokenStream tokenStream = analyzer.TokenStream(StringKey.Title, new StringReader(title));
                 title = titleHighlighter.GetBestFragment(tokenStream, title);
 
-                content = ((AbstractField)doc.GetField(StringKey.Content)).StringValue();
+                content = doc.GetField(StringKey.Content).StringValue();
                 for (int j = 0; j < aryReg.Length; j++)
                 {
                     content = htmlRegex[j].Replace(content, string.Empty);
@@ -107,16 +107,16 @@ namespace WebIndex
                 tokenStream = analyzer.TokenStream(StringKey.Content, new StringReader(content));
                 content = contentHighlighter.GetBestFragment(tokenStream, content);
 
-                url = ((AbstractField)doc.GetField(StringKey.URL)).StringValue();
+                url = doc.GetField(StringKey.URL).StringValue();
 
                 StringBuilder oneResult = new StringBuilder(SearchStyle.ResultStyle);
                 if (string.IsNullOrEmpty(title))
                 {
-                    title = HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(((AbstractField)doc.GetField(StringKey.Title)).StringValue()));
+                    title = HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(doc.GetField(StringKey.Title).StringValue()));
                 }
                 if (string.IsNullOrEmpty(content))
                 {
-                    content = ((AbstractField)doc.GetField(StringKey.Content)).StringValue();
+                    content = doc.GetField(StringKey.Content).StringValue();
                     for (int j = 0; j < aryReg.Length; j++)
                     {
                         content = htmlRegex[j].Replace(content, string.Empty);

@@ -92,13 +92,9 @@ namespace WebIndex.Common.WebAnalyzer
             {
                 if (!string.IsNullOrEmpty(absolutePath))
                 {
-                    if (absolutePath.StartsWith(@"//") || absolutePath[0] == '?')
+                    if (absolutePath[0] == '/' || absolutePath[0] == '?')
                     {
                         absolutePath = GetAbsolutePath(curentUrl, absolutePath);
-                    }
-                    else if (absolutePath[0] == '/')
-                    {
-                        absolutePath = curentUrl.Substring(0, curentUrl.IndexOf('/')) + @"//" + UrlAnalyzer.GetDomain(curentUrl, false) + absolutePath;
                     }
                     else
                     {
